@@ -7,6 +7,7 @@ public class DeadZonePlayer : MonoBehaviour
 	// Use this for initialization
 	void  Start() 
 	{
+		stats=Communicator.GetInstance();
 	}
 	
 	// Update is called once per frame
