@@ -44,9 +44,10 @@ public class PositionManager : MonoBehaviour
 
 		// A car is ahead with more checkpoints passed, or as many and nearer to its next one.
 		playerPosition=1;
+		float playerDistance=DistanceToNext(0);
 		for(int i=1;i<racers.Length;i++)
 		{
-			if(passed[i]>passed[0] || (passed[i]==passed[0] && DistanceToNext(i)<DistanceToNext(0)))
+			if(passed[i]>passed[0] || (passed[i]==passed[0] && DistanceToNext(i)<playerDistance))
 			{
 				playerPosition++;
 			}
