@@ -42,6 +42,7 @@ public class CameraTouchMovementScript : MonoBehaviour
 			if(Input.touches[0].phase==TouchPhase.Began)
 			{
 				lastPoint=Input.touches[0].position;
+				offsety=0;
 			}
 			else if(Input.touches[0].phase==TouchPhase.Moved)
 			{
@@ -54,8 +55,8 @@ public class CameraTouchMovementScript : MonoBehaviour
 			else if(Input.touches[0].phase==TouchPhase.Ended)
 			{
 				lastPoint=Input.touches[0].position;
-				// offsety still holds the last Moved delta, so the coast carries on in the
-				// direction of the drag.
+				// offsety holds the last Moved delta of this touch (0 for a tap), so the coast
+				// carries on in the direction of the drag.
 				rotate=true;
 			}
 		}

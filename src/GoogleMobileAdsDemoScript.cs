@@ -270,7 +270,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		
 		bannerView.OnAdLoaded += this.HandleAdLoaded;
 		bannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
-		bannerView.OnAdLoaded += this.HandleAdOpened;
+		bannerView.OnAdOpening += this.HandleAdOpened;
 		bannerView.OnAdClosed += this.HandleAdClosed;
 		bannerView.OnAdLeavingApplication += this.HandleAdLeftApplication;
 		// Load a banner ad.				
@@ -282,7 +282,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	{
 		string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 		
-		// Create an interstitial.
+		// Create an interstitial, and release the one it replaces.
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd(adUnitId);
 		// Register for ad events.
 		interstitial.OnAdLoaded += this.HandleInterstitialLoaded;

@@ -65,12 +65,16 @@ namespace GoogleMobileAds.Api
 	{
 		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-		bool loaded;
+		bool loaded,destroyed;
 
 		public void LoadAd(AdRequest request)
 		{
 			Engine.Later(() =>
 			{
+				if(destroyed)
+				{
+					return;
+				}
 				loaded=true;
 				OnAdLoaded?.Invoke(this,EventArgs.Empty);
 			});
@@ -87,12 +91,29 @@ namespace GoogleMobileAds.Api
 			loaded=false;
 			OnAdOpening?.Invoke(this,EventArgs.Empty);
 		}
+
+		/// <summary>
+		/// A destroyed ad is no longer loaded, and a load still on its way is dropped.
+		/// </summary>
+		public void Destroy()
+		{
+			destroyed=true;
+			loaded=false;
+		}
 	}
 
 	public class BannerView : Ad
 	{
 		public BannerView(string adUnitId,AdSize adSize,AdPosition position)
 		{
+		}
+
+		/// <summary>
+		/// A banner shows in place; it opens only when the user taps it, and nobody taps here.
+		/// </summary>
+		public new void Show()
+		{
+			Debug.Log("AdMob shows BannerView");
 		}
 	}
 

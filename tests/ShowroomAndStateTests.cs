@@ -29,7 +29,7 @@ public class ShowroomAndStateTests : LevelTest
 		Program.Finger(TouchPhase.Stationary,100);
 		Input.touches=new Touch[0];
 		Engine.Frame(0.1f);
-		Assert.Equal(stopped-3,cars.transform.eulerAngles.y,3);
+		Assert.Equal(stopped,cars.transform.eulerAngles.y,3);
 	}
 
 	[Fact]
