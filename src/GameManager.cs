@@ -27,13 +27,13 @@ public class GameManager : MonoBehaviour
 
 	public Text positionText;
 
-	public static int poinTs;
+	public static int points;
 	public Text PointsText;
 	public Text pointsinGame;
 
 	void  Start()
 	{
-		poinTs = PlayerPrefs.GetInt("scores");
+		points = PlayerPrefs.GetInt("scores");
 	
 		if(admobObject==null)
 		{
@@ -95,9 +95,9 @@ public class GameManager : MonoBehaviour
 			{
 				NextlevelButton.SetActive(true);
 
-				poinTs=PlayerPrefs.GetInt("scores");
-				poinTs+=1000;
-				PlayerPrefs.SetInt("scores",poinTs);
+				points=PlayerPrefs.GetInt("scores");
+				points+=1000;
+				PlayerPrefs.SetInt("scores",points);
 				PlayerPrefs.Save();
 				
 				// CompletedLevels only ever rises. Winning in build index 3 stores 4.
@@ -113,9 +113,9 @@ public class GameManager : MonoBehaviour
 			{
 				ShowLevelFailedAd();
 				
-				poinTs=PlayerPrefs.GetInt("scores");
-				poinTs+=400;
-				PlayerPrefs.SetInt("scores",poinTs);
+				points=PlayerPrefs.GetInt("scores");
+				points+=400;
+				PlayerPrefs.SetInt("scores",points);
 				PlayerPrefs.Save();
 			}			
 
@@ -243,7 +243,7 @@ public class GameManager : MonoBehaviour
 
 	void texttopoint()
 	{
-		PointsText.text = poinTs.ToString ();
-		pointsinGame.text = poinTs.ToString ();
+		PointsText.text = points.ToString ();
+		pointsinGame.text = points.ToString ();
 	}
 }
