@@ -22,7 +22,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	/// Static and shared. It is set true only when an AdMob interstitial loads, and cleared on
 	/// failure, open or close. It gates the AdMob fallback.
 	/// </summary>
-	static bool addsready;
+	static bool adsReady;
 	bool isavailable;
 	public static bool isChartboostPlaying; 
 
@@ -47,7 +47,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
 		rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
 		
-		addsready=false;
+		adsReady=false;
 		
 		CacheInterstitialNew();
 		
@@ -64,11 +64,11 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	/// </summary>
 	void CacheInterstitialNew()
 	{
-		if(GoogleMobileAdsDemoScript.addsready==false)
+		if(GoogleMobileAdsDemoScript.adsReady==false)
 		{
 			// Each request replaces the interstitial field with a new ad object.
 			RequestInterstitial();
-			addsready=false;
+			adsReady=false;
 		}
 		
 		if(Chartboost.hasInterstitial(CBLocation.MainMenu)==false)
@@ -128,7 +128,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		{
 			Advertisement.Show("mainmenurewarded");
 		} 
-		else if(addsready)
+		else if(adsReady)
 		{
 			ShowInterstitial();
 		}
@@ -148,7 +148,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		{
 			Advertisement.Show("LevelCompleterewarded");
 		}
-		else if(addsready)
+		else if(adsReady)
 		{
 			ShowInterstitial();
 		}
@@ -168,7 +168,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		{
 			Advertisement.Show("rewardedVideoZone");
 		}
-		else if(addsready)
+		else if(adsReady)
 		{
 			ShowInterstitial();
 		}
@@ -180,7 +180,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		{
 			Chartboost.cacheInterstitial(CBLocation.Startup);
 		}
-		else if(addsready)
+		else if(adsReady)
 		{
 			ShowInterstitial();
 		}
@@ -307,7 +307,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 
 		// Register for ad events.
 		nativeExpressAdView.OnAdLoaded += this.HandleNativeExpressAdLoaded;
-		nativeExpressAdView.OnAdFailedToLoad += this.HandleNativeExpresseAdFailedToLoad;
+		nativeExpressAdView.OnAdFailedToLoad += this.HandleNativeExpressAdFailedToLoad;
 		nativeExpressAdView.OnAdLoaded += this.HandleNativeExpressAdOpened;
 		nativeExpressAdView.OnAdClosed += this.HandleNativeExpressAdClosed;
 		nativeExpressAdView.OnAdLeavingApplication += this.HandleNativeExpressAdLeftApplication;
@@ -347,7 +347,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Called by name when the game pauses. It checks IsLoaded, not addsready.
+	/// Called by name when the game pauses. It checks IsLoaded, not adsReady.
 	/// </summary>
 	public void ShowAdmobInterstitial()
 	{
@@ -364,14 +364,14 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	public void HandleInterstitialLoaded(object sender, EventArgs args)
 	{
 		print("HandleInterstitialLoaded event received");
-		addsready=true;
+		adsReady=true;
 	}
 	
 	public void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
 		print("HandleInterstitialFailedToLoad event received with message: " + args.Message);
 		// The flag stays false, so the next CacheInterstitialNew call requests again.
-		addsready=false;
+		adsReady=false;
 	}
 	
 	public void HandleInterstitialOpened(object sender, EventArgs args)
@@ -379,13 +379,13 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		print("HandleInterstitialOpened event received");
 		// An interstitial is shown only once, so opening clears the flag and the next cache call
 		// requests a fresh one.
-		addsready=false;
+		adsReady=false;
 	}	
 	
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
 		print("HandleInterstitialClosed event received");
-		addsready=false;
+		adsReady=false;
 	}
 	
 	public void HandleInterstitialLeftApplication(object sender, EventArgs args)
@@ -400,7 +400,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		print("HandleNativeExpressAdAdLoaded event received");
 	}
 	
-	public void HandleNativeExpresseAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
+	public void HandleNativeExpressAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
 		print("HandleNativeExpressAdFailedToReceiveAd event received with message: " + args.Message);
 	}
