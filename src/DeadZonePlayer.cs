@@ -19,7 +19,7 @@ public class DeadZonePlayer : MonoBehaviour
 	/// A DeadZone hit sets gameState 3, the value GameManager treats as the race being over.
 	/// </summary>
 	public void  OnCollisionEnter ( Collision other  ){
-		if ( ( other.collider.tag == "DeadZone" ) ){
+		if (other.collider.tag == "DeadZone"){
 			stats.gameState=3;
 			}
 		}
